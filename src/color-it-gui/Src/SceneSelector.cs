@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace color_it_gui
+{
+    /// <summary>
+    /// Represents a scene selector.
+    /// </summary>
+    public partial class SceneSelector : ComboBox
+    {
+        public SceneSelector()
+        {
+            InitializeComponent();
+        }
+
+        private List<SceneField> scene;
+        public void setScenes(List<SceneField> s)
+        {
+            this.scene = s;
+            Items.Clear();
+            Items.Add("(None)");
+            foreach (SceneField scene in this.scene)
+            {
+                Items.Add(scene.Name);
+            }
+        }
+
+        /// <summary>
+        /// Obtain selected scene index.
+        /// </summary>
+        public int selectedScene()
+        {
+            return this.SelectedIndex - 1;
+        }
+
+        /// <summary>
+        /// Select a scene by index.
+        /// </summary>
+        public void selectScene(int sceneNo)
+        {
+            this.SelectedIndex = sceneNo + 1;
+        }
+    }
+}
