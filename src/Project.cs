@@ -70,7 +70,7 @@ namespace color_it_gui
                 }
             }
             if (CrcList.Count == 0)
-                CrcList.Add(new CRCField());
+                CrcList.Add(new CRCField() { Proj = this });
             if (SceneList.Count == 0)
                 addScene("Default", 0, -1);
             Modified = false;
