@@ -37,10 +37,10 @@ namespace color_it_gui
         public static Boolean[] rangeFromText(String txt)
         {
             Boolean[] tiles = new Boolean[512];
+            if (txt.Trim().Length == 0)
+                return tiles;
             foreach (String part in txt.Split(','))
             {
-                if (part.Trim().Length == 0 && txt.Trim().Length == 0)
-                    continue;
                 String[] bounds = part.Split('-');
                 int lo, hi;
                 if (bounds.Length > 2 || !int.TryParse(bounds[0].Trim(), out lo)
