@@ -101,7 +101,7 @@ namespace color_it_gui
             }
             if (canAdd)
                 Items.Add("Add...");
-            updateSelectedIndexWithoutEvent(lastSelection);
+            updateSelectedIndexWithoutEvent(lastSelection < palettes.Count - FirstPalette ? lastSelection : 0);
         }
         
 

@@ -556,6 +556,11 @@ namespace color_it_gui
                 return;
             }
             tilesetRenderer1.setLcdData(Dump.VramData, Scene);
+            alreadyDisplayedPage2 = tabTileMap.SelectedIndex == 1;
+            if (tabTileMap.SelectedIndex == 1)
+            {
+                lcdRenderer1.setLcdData(Dump.VramData, Dump.RegData, Dump.OamData, Scene);
+            }
             paletteSelector1.CanAdd = true;
             paletteSelector1.CanDefault = false;
             paletteSelector1.setPalettes(Palettes);
@@ -717,7 +722,10 @@ namespace color_it_gui
             {
                 if (!includeOrExcludeTile(Scene, tile, chkIncludeCrc.Checked))
                 {
+                    updatingControls = true;
                     chkIncludeCrc.Checked = Crc.TileIncluded[tile];
+                    updatingControls = false;
+                    return;
                 }
             }
         }
@@ -798,6 +806,7 @@ namespace color_it_gui
                 Scene.CustomTiles.Add(tile);
                 Proj.Modified = true;
                 customTileSelector1.setTiles(Scene.customTilesAsPixelArray());
+                alreadyDisplayedPage2 = tabTileMap.SelectedIndex == 1;
                 if (tabTileMap.SelectedIndex == 1)
                 {
                     lcdRenderer1.setLcdData(Dump.VramData, Dump.RegData, Dump.OamData, Scene);
@@ -814,6 +823,7 @@ namespace color_it_gui
             if (customTileEditor.ShowDialog() == DialogResult.OK)
             {
                 customTileSelector1.setTiles(Scene.customTilesAsPixelArray());
+                alreadyDisplayedPage2 = tabTileMap.SelectedIndex == 1;
                 if (tabTileMap.SelectedIndex == 1)
                 {
                     lcdRenderer1.setLcdData(Dump.VramData, Dump.RegData, Dump.OamData, Scene);

@@ -38,5 +38,18 @@ namespace color_it_gui.Tests
             CustomTile tile = proj.SceneList[1].createCustomTile(vram, 7);
             Assert.Equal(vram.Skip(7 * 16).Take(16), tile.PixelData);
         }
+
+        [Fact]
+        public void CloneToAnotherProjectCopiesPalettesAndCustomTiles()
+        {
+            SceneField scene = new Project().SceneList[0];
+            scene.CustomTiles.Add(scene.createCustomTile());
+            int colour = scene.Palettes[0].Color[1];
+            SceneField copy = (SceneField)scene.CloneTo(new Project());
+            copy.Palettes[0].Color[1] = 7;
+            copy.CustomTiles[0].setPixel(0, 0, 3);
+            Assert.Equal(colour, scene.Palettes[0].Color[1]);
+            Assert.Equal(0, scene.CustomTiles[0].getPixel(0, 0));
+        }
     }
 }

@@ -112,6 +112,37 @@ namespace color_it_gui.Tests
         }
 
         [Fact]
+        public void ChangingTheSceneRedrawsTheMapAndDropsSelectionsTheNewSceneHasNot()
+        {
+            Project proj = TestData.TwoScenes(TestData.NewDir());
+            System.Array.Clear(proj.CrcList[0].TileIncluded, 0, 3);
+            SceneField title = proj.SceneList[1], level = proj.SceneList[2];
+            for (int i = 0; i < 3; i++)
+            {
+                title.Palettes.Add(title.createPalette());
+                title.CustomTiles.Add(title.createCustomTile());
+            }
+            Palette red = level.createPalette();
+            red.Color = new[] { Color.Red.ToArgb(), Color.Red.ToArgb(), Color.Red.ToArgb(), Color.Red.ToArgb() };
+            level.Palettes.Add(red);
+            level.CustomTiles.Add(level.createCustomTile());
+            level.CustomTiles.Add(level.createCustomTile());
+            level.Tiles[0].PaletteNo = 1; // the state's BG map shows tile 0 everywhere
+            using (Form1 form = OpenSaved(proj))
+            {
+                Find<TreeView>(form, "treeProject").SelectedNode = ImageNode(form, "title.sgm");
+                ClickTile(Find<Control>(form, "tilesetRenderer1"), 0);
+                Find<PaletteSelector>(form, "paletteSelector1").SelectedIndex = 3;
+                Find<CustomTileSelector>(form, "customTileSelector1").SelectedIndex = 3;
+                Find<TabControl>(form, "tabTileMap").SelectedIndex = 1;
+                Find<SceneSelector>(form, "cboScenes").selectScene(2);
+                Bitmap map = (Bitmap)Find<LcdRenderer>(form, "lcdRenderer1").Image;
+                Assert.Equal(Color.Red.ToArgb(), map.GetPixel(0, 0).ToArgb());
+                Assert.False(Find<Control>(form, "btnEditTile").Enabled);
+            }
+        }
+
+        [Fact]
         public void CrcPanelTakesTheRangeTextOnEnter()
         {
             Project proj = TestData.TwoScenes(TestData.NewDir());

@@ -107,7 +107,7 @@ namespace color_it_gui
             if (canAdd)
                 Items.Add("Add...");
 
-            this.SelectedIndex = lastSelection;
+            this.SelectedIndex = lastSelection < nTiles - FirstTile ? lastSelection : 0;
             InternalProcessing = false;
         }
 

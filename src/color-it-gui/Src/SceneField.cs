@@ -311,10 +311,10 @@ namespace color_it_gui
             SceneField scene = (SceneField)this.MemberwiseClone();
             scene.Palettes = new List<Palette>();
             foreach (Palette palette in Palettes)
-                scene.Palettes.Add(palette);
+                scene.Palettes.Add((Palette)palette.Clone());
             scene.CustomTiles = new List<CustomTile>();
             foreach (CustomTile ct in CustomTiles)
-                scene.CustomTiles.Add(ct);
+                scene.CustomTiles.Add((CustomTile)ct.Clone());
             scene.Tiles = new Tile[Tiles.Length];
             for (int i = 0; i < Tiles.Length; i++)
                 scene.Tiles[i] = (Tile)Tiles[i].Clone();
