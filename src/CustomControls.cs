@@ -83,7 +83,7 @@ namespace color_it_gui
 		Pen penBorder, penSelection;
 		bool mouseDown = false;
 		int selectedTile = -1, selectedTileHi = -1;
-		int T = 9;
+		int cellSize = 9;
 		int downTile = -1;
 		int lastHoveredTile = -1;
 
@@ -100,10 +100,10 @@ namespace color_it_gui
 		public TilesetRenderer()
 		{
 			InitializeComponent();
-            this.bmpTiles = new Bitmap(tilesWide * T, tilesTall * T);
+            this.bmpTiles = new Bitmap(tilesWide * cellSize, tilesTall * cellSize);
             this.gbmpTiles = Graphics.FromImage(bmpTiles);
 
-            this.bmpTilesDis = new Bitmap(tilesWide * T, tilesTall * T);
+            this.bmpTilesDis = new Bitmap(tilesWide * cellSize, tilesTall * cellSize);
             this.gbmpTilesDis = Graphics.FromImage(bmpTilesDis);
 
             this.penBorder = new Pen(Color.Blue);
@@ -146,24 +146,24 @@ namespace color_it_gui
 			for (int y = 0; y < tilesTall; y++) {
 				for (int x = 0; x < tilesWide; x++) {
 					int[] palette = Scene.getPalette(tileNo);
-					drawTile(ptr + x * T, stride, tileNo++, palette);
+					drawTile(ptr + x * cellSize, stride, tileNo++, palette);
 				}
-				ptr += stride * T;
+				ptr += stride * cellSize;
 			}
 			bmpTiles.UnlockBits(dataPtr);
 			for (int i = 0; i < tilesWide; i++) {
-				gbmpTiles.DrawLine(this.penBorder, i * T + T - 1, 0, i * T + T - 1, tilesTall * T - 2);
+				gbmpTiles.DrawLine(this.penBorder, i * cellSize + cellSize - 1, 0, i * cellSize + cellSize - 1, tilesTall * cellSize - 2);
 			}
 			for (int i = 0; i < tilesTall; i++) {
-				gbmpTiles.DrawLine(this.penBorder, 0, i * T + T - 1, tilesWide * T - 2, i * T + T - 1);
+				gbmpTiles.DrawLine(this.penBorder, 0, i * cellSize + cellSize - 1, tilesWide * cellSize - 2, i * cellSize + cellSize - 1);
 			}
 		}
 
 		private void drawSelectOverlay() {
 			for (int i = selectedTile; i <= selectedTileHi; i++) {
-				int x = T * (i % tilesWide);
-				int y = T * (i / tilesWide);
-				gbmpTilesDis.DrawRectangle(this.penSelection, new Rectangle(x, y, T - 1, T - 1));
+				int x = cellSize * (i % tilesWide);
+				int y = cellSize * (i / tilesWide);
+				gbmpTilesDis.DrawRectangle(this.penSelection, new Rectangle(x, y, cellSize - 1, cellSize - 1));
 			}
 		}
 
@@ -192,7 +192,7 @@ namespace color_it_gui
 		public int getPointedTileNo(MouseEventArgs e) {
 			int imagex = e.X * bmpTiles.Width / this.Width;
 			int imagey = e.Y * bmpTiles.Height / this.Height;
-			int tileNo = imagey / T * tilesWide + imagex/T;
+			int tileNo = imagey / cellSize * tilesWide + imagex/cellSize;
 			return Math.Max(0, Math.Min(tileNo, 0x17F));
 		}
 

@@ -96,56 +96,56 @@ namespace color_it_gui {
 			try {
 				FileStream fs = File.OpenRead(Proj.GetFileName(FileName));
 				BinaryReader reader = new BinaryReader(fs);
-				byte[] magFile = new byte[8];
-				reader.Read(magFile, 0, 8);
+				byte[] magic = new byte[8];
+				reader.Read(magic, 0, 8);
 				{
-					if (magFile[0] == 'H' && magFile[1] == 'B' && magFile[2] == 'S' && magFile[3] == 'S' && magFile[4] == 'v') {
-						if (magFile[5] != '1' || magFile[6] != '.' || magFile[7] != '0') {
+					if (magic[0] == 'H' && magic[1] == 'B' && magic[2] == 'S' && magic[3] == 'S' && magic[4] == 'v') {
+						if (magic[5] != '1' || magic[6] != '.' || magic[7] != '0') {
 							MessageBox.Show(FileName + ": unrecognized HEIG-BOY state version.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							reader.Close();
 							return;
 						}
-						int skipBytes = skipSections(reader, 2);
-						reader.Read(vramData, 0, skipBytes);
-						skipBytes = skipSections(reader, 0);
-						reader.Read(regData, 0, skipBytes);
-						skipBytes = skipSections(reader, 0);
-						reader.Read(oamData, 0, skipBytes);
+						int length = skipSections(reader, 2);
+						reader.Read(vramData, 0, length);
+						length = skipSections(reader, 0);
+						reader.Read(regData, 0, length);
+						length = skipSections(reader, 0);
+						reader.Read(oamData, 0, length);
 						
 						reader.Close();
-					} else if (magFile[0] == 0x1F && magFile[1] == 0x8B) {
+					} else if (magic[0] == 0x1F && magic[1] == 0x8B) {
 						fs.Seek(0, SeekOrigin.Begin);
 						GZipStream gz = new GZipStream(fs, CompressionMode.Decompress);
-						BinaryReader rtz = new BinaryReader(gz);
-						int fileVer = rtz.ReadInt32();
+						BinaryReader gzReader = new BinaryReader(gz);
+						int fileVer = gzReader.ReadInt32();
 
 						if (fileVer != 0xA) {
 							MessageBox.Show("Unrecognized VBA save version " + fileVer + ".", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-							rtz.Close();
+							gzReader.Close();
 							return;
 						}
-						Proj.SuggestedRomName = new string(rtz.ReadChars(15));
-						rtz.Read(new byte[153], 0, 153);
-						bool gbaMode = rtz.ReadInt32() != 0;
-						rtz.Read(new byte[5], 0, 5);
+						Proj.SuggestedRomName = new string(gzReader.ReadChars(15));
+						gzReader.Read(new byte[153], 0, 153);
+						bool gbaMode = gzReader.ReadInt32() != 0;
+						gzReader.Read(new byte[5], 0, 5);
 						/* DISPCNT .. WIN1V */
-						rtz.Read(regData, 0x40, 7);
+						gzReader.Read(regData, 0x40, 7);
 						/* BLDMOD .. BLDY */
-						rtz.Read(regData, 0x4A, 2);
+						gzReader.Read(regData, 0x4A, 2);
 						/* identification swap .. automask */
-						rtz.Read(new byte[8], 0, 8);
+						gzReader.Read(new byte[8], 0, 8);
 						/* update color palettes to GBA format */
-						regData[0x47] = readPaletteVBA(rtz);
-						regData[0x48] = readPaletteVBA(rtz);
-						regData[0x49] = readPaletteVBA(rtz);
+						regData[0x47] = readPaletteVBA(gzReader);
+						regData[0x48] = readPaletteVBA(gzReader);
+						regData[0x49] = readPaletteVBA(gzReader);
 						/* buffered WIN in/out low byte */
 						int skipThis = 726;
 						if (gbaMode) /* skip PAL, duplicate VRAM, PAL_OAM, OAM if running in GBA mode*/
 							skipThis += 31042;
-						rtz.Read(new byte[skipThis], 0, skipThis);
+						gzReader.Read(new byte[skipThis], 0, skipThis);
 						/* read out vram */
-						rtz.Read(vramData, 0, 8 * 1024);
-						rtz.Close();
+						gzReader.Read(vramData, 0, 8 * 1024);
+						gzReader.Close();
 					} else {
 						MessageBox.Show(FileName + ": not a valid save state file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						reader.Close();

@@ -197,13 +197,13 @@ namespace color_it_gui
 
         private void setSelection(Point p1, Point p2, bool updateForm)
         {
-            Point _s, _e;
-            _s = new Point(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y));
-            _e = new Point(Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y));
-            if (_s != selStart || _e != selEnd)
+            Point start, end;
+            start = new Point(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y));
+            end = new Point(Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y));
+            if (start != selStart || end != selEnd)
             {
-                selStart = _s;
-                selEnd = _e;
+                selStart = start;
+                selEnd = end;
                 redrawTilemap(false, true);
             }
 			

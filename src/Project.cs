@@ -35,15 +35,15 @@ namespace color_it_gui
                 try
                 {
                     doc.Load(fname);
-                    XmlNode scenes = doc.ChildNodes[1].ChildNodes[0]; // Crcs
+                    XmlNode crcs = doc.ChildNodes[1].ChildNodes[0];
                     XmlNode dumps = doc.ChildNodes[1].ChildNodes[1];
-                    XmlNode scenes2 = doc.ChildNodes[1].ChildNodes[2];
+                    XmlNode scenes = doc.ChildNodes[1].ChildNodes[2];
                     XmlNode basicSettings = doc.ChildNodes[1].ChildNodes[3];
-                    foreach (XmlElement sceneEl in scenes.ChildNodes)
+                    foreach (XmlElement crcEl in crcs.ChildNodes)
                     {
-                        CrcList.Add(new CRCField(this, sceneEl));
+                        CrcList.Add(new CRCField(this, crcEl));
                     }
-                    foreach (XmlElement sceneEl in scenes2.ChildNodes)
+                    foreach (XmlElement sceneEl in scenes.ChildNodes)
                     {
                         SceneList.Add(new SceneField(this, sceneEl));
                     }
@@ -129,9 +129,9 @@ namespace color_it_gui
             root.AppendChild(scenesNode = doc.CreateElement("scenes"));
             root.AppendChild(basicSettingsNode = doc.CreateElement("settings"));
             doc.AppendChild(root);
-            foreach (CRCField scene in CrcList)
+            foreach (CRCField crc in CrcList)
             {
-                crcsNode.AppendChild(scene.exportTo(doc));
+                crcsNode.AppendChild(crc.exportTo(doc));
             }
             foreach (DumpField dump in DumpList)
             {
@@ -182,19 +182,19 @@ namespace color_it_gui
          */
         public String UICheckForCompile()
         {
-            int tiles = 0;
+            int crcNo = 0;
             if (DumpList.Count == 0)
                 return "Your project is empty. In order to compile it, you should at least add one image.";
             foreach (CRCField crc in CrcList)
             {
                 if (crc.rangeToText().Length == 0)
-                    return "CRC " + tiles + " has no tile included.\nCRC allows to determine which is the current scene and is computed on tiles that should be different on all scenes (else the CRC will be the same and a given scene will be used for multiple places).\nOf course, these tiles should not change for a given scene, so you must not include animated tiles for example.\nYou can use the dump editor and click on 'Include in CRC' to include tiles to make a CRC.";
-                tiles++;
+                    return "CRC " + crcNo + " has no tile included.\nCRC allows to determine which is the current scene and is computed on tiles that should be different on all scenes (else the CRC will be the same and a given scene will be used for multiple places).\nOf course, these tiles should not change for a given scene, so you must not include animated tiles for example.\nYou can use the dump editor and click on 'Include in CRC' to include tiles to make a CRC.";
+                crcNo++;
             }
             List<SceneField> scenes = checkCompatibility();
             if (scenes.Count > 0)
             {
-                String txt = "With CRC " + tiles + " including the tiles it does, the following scenes would give the same CRC:\n";
+                String txt = "With CRC " + crcNo + " including the tiles it does, the following scenes would give the same CRC:\n";
                 foreach(SceneField scene in scenes)
                     txt += "    - " + scene.Name + "\n";
                 return txt + "You have to add more tiles to the CRC in order to compile.";
@@ -385,11 +385,11 @@ namespace color_it_gui
         /**
          * Add the project full path to the filename and return it
          */
-        public string GetFileName(string FileName)
+        public string GetFileName(string fileName)
         {
-            if (Path.IsPathRooted(FileName))
-                return FileName;
-            return Path.Combine(getDirectory(), FileName);
+            if (Path.IsPathRooted(fileName))
+                return fileName;
+            return Path.Combine(getDirectory(), fileName);
         }
     }
 }

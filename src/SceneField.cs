@@ -13,15 +13,15 @@ namespace color_it_gui
     public class SceneField : ICloneable
     {
         /// <summary>
-        /// A palette.
+        /// The palettes of this scene.
         /// </summary>
         public List<Palette> Palettes = new List<Palette>();
         /// <summary>
-        /// A custom tile.
+        /// The custom tiles of this scene.
         /// </summary>
         public List<CustomTile> CustomTiles = new List<CustomTile>();
         /// <summary>
-        /// 16x16 tile surface to dump.
+        /// Attributes of the 384 VRAM tiles.
         /// </summary>
         public Tile[] Tiles = new Tile[12 * 32];
         /// <summary>
@@ -88,14 +88,14 @@ namespace color_it_gui
             while (tileNo < Tiles.Length) Tiles[tileNo++] = new Tile();
         }
 
-        public SceneField(Project proj, string name, int noCrc, int basedOnSceneNo)
+        public SceneField(Project proj, string name, int crcNo, int basedOnSceneNo)
         {
             BasedOnNo = basedOnSceneNo;
             Name = name;
             Proj = proj;
             if (BasedOnNo == -1)
             {
-                CrcNo = noCrc;
+                CrcNo = crcNo;
 
                 for (int i = 0; i < Tiles.Length; i++)
                 {
@@ -190,12 +190,12 @@ namespace color_it_gui
         /// <summary>
         /// Obtain a tile data array of custom tiles of this scene from vram data.
         /// </summary>
-        public static byte[] customTilesAsPixelArray(List<CustomTile> CustomTiles)
+        public static byte[] customTilesAsPixelArray(List<CustomTile> customTiles)
         {
-            byte[] vram = new byte[CustomTiles.Count * 64];
+            byte[] vram = new byte[customTiles.Count * 64];
             int vramOffset = 0;
 
-            foreach (CustomTile ct in CustomTiles)
+            foreach (CustomTile ct in customTiles)
             {
                 byte[] tile = Utils.decompressGbTiles(ct.PixelData);
                 tile.CopyTo(vram, vramOffset);

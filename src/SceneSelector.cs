@@ -13,13 +13,13 @@ namespace color_it_gui
             InitializeComponent();
         }
 
-        private List<SceneField> scene;
-        public void setScenes(List<SceneField> s)
+        private List<SceneField> scenes;
+        public void setScenes(List<SceneField> scenes)
         {
-            this.scene = s;
+            this.scenes = scenes;
             Items.Clear();
             Items.Add("(None)");
-            foreach (SceneField scene in this.scene)
+            foreach (SceneField scene in this.scenes)
             {
                 Items.Add(scene.Name);
             }
