@@ -12,7 +12,7 @@ namespace color_it_gui
 		bool modified = false;
 		CRCField field;
 
-		#region WinDev
+		#region Component Designer generated code
 		private System.Windows.Forms.TextBox txtCrcTiles;
 		private System.Windows.Forms.Button btnUpdate;
 		private System.ComponentModel.Container components = null;

@@ -12,7 +12,7 @@ namespace color_it_gui
             const int maxBufSize = 100;
             public int Count;
             CustomTileEditor te;
-            byte[][] buffers = new byte[100][];
+            byte[][] buffers = new byte[maxBufSize][];
             int Current;
 
 
@@ -339,7 +339,7 @@ namespace color_it_gui
             Image img = Clipboard.GetImage();
             if (img != null)
             {
-                Bitmap bmp = new Bitmap(Clipboard.GetImage());
+                Bitmap bmp = new Bitmap(img);
                 int sizeX = Math.Min(bmp.Width, 8);
                 int sizeY = Math.Min(bmp.Height, 8);
 
@@ -415,8 +415,7 @@ namespace color_it_gui
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            int i = msg.WParam.ToInt32();
-            if (i == 27)
+            if (msg.WParam.ToInt32() == (int)Keys.Escape)
                 Close();
 
             return base.ProcessCmdKey(ref msg, keyData);

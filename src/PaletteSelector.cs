@@ -134,10 +134,10 @@ namespace color_it_gui
             if (e.Index != -1)
             {
                 Graphics g = e.Graphics;
-                Rectangle r2 = e.Bounds;
-                Rectangle r = r2;
-                int height = r.Height - 4;
-                r.Width = r.Left + 4 + height * bwidth;
+                Rectangle rect = e.Bounds;
+                Rectangle rectPalette = rect;
+                int height = rectPalette.Height - 4;
+                rectPalette.Width = rectPalette.Left + 4 + height * bwidth;
                 txt = Items[e.Index].ToString();
                 ind = e.Index + FirstPalette;
 
@@ -145,16 +145,16 @@ namespace color_it_gui
                 if (selectedPalette != null)
                 {
                     // Draw border and colors
-                    g.DrawRectangle(new Pen(Color.Black, 2), r.X + 3, r.Y + 2, height * bwidth - 0, height);
+                    g.DrawRectangle(new Pen(Color.Black, 2), rectPalette.X + 3, rectPalette.Y + 2, height * bwidth, height);
                     for (i = 0; i < bwidth; i++)
                     {
                         g.FillRectangle(new SolidBrush(Color.FromArgb(selectedPalette.Color[i])),
-                            r.X + 3 + height * i, r.Y + 2,
+                            rectPalette.X + 3 + height * i, rectPalette.Y + 2,
                             height, height);
                     }
 
                     // Also draw string
-                    r2.X = r.Right;
+                    rect.X = rectPalette.Right;
                 }
 
                 StringFormat sf = new StringFormat();
@@ -163,13 +163,13 @@ namespace color_it_gui
                 
                 if ((e.State & DrawItemState.Selected) == 0)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), r2);
-                    e.Graphics.DrawString(txt, Font, new SolidBrush(SystemColors.WindowText), r2, sf);
+                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), rect);
+                    e.Graphics.DrawString(txt, Font, new SolidBrush(SystemColors.WindowText), rect, sf);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), r2);
-                    e.Graphics.DrawString(txt, Font, new SolidBrush(SystemColors.HighlightText), r2, sf);
+                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), rect);
+                    e.Graphics.DrawString(txt, Font, new SolidBrush(SystemColors.HighlightText), rect, sf);
                 }
             }
             e.DrawFocusRectangle();

@@ -233,8 +233,7 @@ namespace color_it_gui
             // First add CRCs than default
             for (i = 0; i < crc0.TileIncluded.Length; )
             {
-                Boolean included = crc0.TileIncluded[i];
-                if (included)
+                if (crc0.TileIncluded[i])
                 {
                     int end = i + 1;
                     while (end < crc0.TileIncluded.Length && crc0.TileIncluded[end]) end++;

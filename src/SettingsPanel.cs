@@ -10,7 +10,7 @@ namespace color_it_gui
 
 		private Project Proj;
 
-		#region WinDev
+		#region Component Designer generated code
 		private System.Windows.Forms.CheckBox chkColorItPrefix;
 		private System.Windows.Forms.TextBox txtCartName;
 		private System.Windows.Forms.Button btnEditCartName;
