@@ -168,9 +168,10 @@ namespace color_it_gui
         public Boolean UICheckForRomName()
         {
             if(RomName.Length == 0) {
-                RomNameInput dlg = new RomNameInput(this);
-                if (dlg.ShowDialog() != DialogResult.OK) { 
-                    return false;
+                using (RomNameInput dlg = new RomNameInput(this)) {
+                    if (dlg.ShowDialog() != DialogResult.OK) { 
+                        return false;
+                    }
                 }
                 Modified = true;
             }

@@ -125,9 +125,10 @@ namespace color_it_gui
 
 		private void btnEditCartName_Click(object sender, System.EventArgs e)
 		{
-			RomNameInput rni = new RomNameInput(Proj);
-			if (rni.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-				Proj.Modified = true;
+			using (RomNameInput rni = new RomNameInput(Proj)) {
+				if (rni.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+					Proj.Modified = true;
+				}
 			}
 			this.txtCartName.Text = Proj.RomName;
 		}
