@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Windows.Forms;
 
 namespace color_it_gui
 {
@@ -25,8 +26,10 @@ namespace color_it_gui
             {
                 TileIncluded = Utils.rangeFromText(el.GetAttribute("tiles"));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Unable to read the CRC tiles: " + ex.Message, "Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

@@ -11,7 +11,7 @@ namespace color_it_gui
 	{
 		InterpolationMode interpolation = InterpolationMode.NearestNeighbor;
 
-		[DefaultValue(typeof(InterpolationMode), "Default")]
+		[DefaultValue(typeof(InterpolationMode), "NearestNeighbor")]
 		[Description("The interpolation used to render the image.")]
 		public InterpolationMode Interpolation
 		{
@@ -236,6 +236,12 @@ namespace color_it_gui
 				if (components != null) {
 					components.Dispose();
 				}
+				gbmpTiles.Dispose();
+				gbmpTilesDis.Dispose();
+				bmpTiles.Dispose();
+				bmpTilesDis.Dispose();
+				penBorder.Dispose();
+				penSelection.Dispose();
 			}
 			base.Dispose(disposing);
 		}

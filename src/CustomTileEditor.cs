@@ -230,7 +230,10 @@ namespace color_it_gui
             colorLabelWith(lblShade3, getColor(3));
 
             for (int i = 0; i < 4; i++)
+            {
+                if (brushPixel[i] != null) brushPixel[i].Dispose();
                 brushPixel[i] = new SolidBrush(getColor(i));
+            }
         }
 
         private void updateUndoRedoButtons()
@@ -349,6 +352,8 @@ namespace color_it_gui
                         Color c = bmp.GetPixel(x, y);
                         setPixel(x, y, 3 - (int)(c.GetBrightness() * 255f) / 64);
                     }
+                bmp.Dispose();
+                img.Dispose();
 
 
                 updateTileset();

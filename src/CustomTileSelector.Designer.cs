@@ -17,6 +17,8 @@ namespace color_it_gui
             {
                 components.Dispose();
             }
+            if (disposing && bmpTiles != null)
+                bmpTiles.Dispose();
             base.Dispose(disposing);
         }
 

@@ -70,6 +70,7 @@ namespace color_it_gui
             if (hasDefault) Items.Add("(Default)");
             Items.Add("None");
 
+            if (bmpTiles != null) bmpTiles.Dispose();
             if (tileData.Length > 0)
             {
                 uint[] CgbPalette = new uint[4] { 0xFFFFFFFF, 0xFFC0C0C0, 0xFF808080, 0xFF000000 };
@@ -174,18 +175,19 @@ namespace color_it_gui
 
                 if ((e.State & DrawItemState.Selected) == 0)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), rect);
+                    e.Graphics.FillRectangle(SystemBrushes.Window, rect);
                     e.Graphics.DrawString(stringText,
                         this.Font,
-                        new SolidBrush(SystemColors.WindowText), rect, stringFormat);
+                        SystemBrushes.WindowText, rect, stringFormat);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), rect);
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, rect);
                     e.Graphics.DrawString(stringText,
                         this.Font,
-                        new SolidBrush(SystemColors.HighlightText), rect, stringFormat);
+                        SystemBrushes.HighlightText, rect, stringFormat);
                 }
+                stringFormat.Dispose();
             }
 
             e.DrawFocusRectangle();

@@ -98,7 +98,7 @@ namespace color_it_gui {
 				BinaryReader reader = new BinaryReader(fs);
 				byte[] magic = new byte[8];
 				reader.Read(magic, 0, 8);
-				{
+				using (fs) {
 					if (magic[0] == 'H' && magic[1] == 'B' && magic[2] == 'S' && magic[3] == 'S' && magic[4] == 'v') {
 						if (magic[5] != '1' || magic[6] != '.' || magic[7] != '0') {
 							MessageBox.Show(FileName + ": unrecognized HEIG-BOY state version.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);

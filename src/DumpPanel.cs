@@ -45,6 +45,7 @@ namespace color_it_gui
 			if (disposing && (components != null)) 
             {
 				components.Dispose();
+				bmpSelTile.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -596,7 +597,11 @@ namespace color_it_gui
         private void updateSelection()
         {
             int firstTile = selection.firstTile();
-            if (firstTile == -1) return;
+            if (firstTile == -1)
+            {
+                panelOptions.Enabled = false;
+                return;
+            }
             int palette = Scene.Tiles[firstTile].PaletteNo;
             bool included = Crc.TileIncluded[firstTile];
             CheckState checkState = included ? CheckState.Checked : CheckState.Unchecked;

@@ -15,6 +15,13 @@ namespace color_it_gui
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                gbmpComposite.Dispose();
+                penSelection.Dispose();
+                bmpBg.Dispose();
+                bmpComposite.Dispose();
+            }
             base.Dispose(disposing);
         }
         #region Component Designer generated code
@@ -64,7 +71,7 @@ namespace color_it_gui
         Pen penSelection;
         bool[,] tileSelected = new bool[32, 32];
         Point mouseDownTile;
-        Point selStart, selEnd;
+        Point selStart, selEnd = new Point(-1, -1); // no tile, so that the first selection is drawn
         Point lastHoveredTile;
 
         public delegate void HoverTile(object sender, int tileNo, bool mouseDown);

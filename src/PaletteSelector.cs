@@ -145,12 +145,14 @@ namespace color_it_gui
                 if (selectedPalette != null)
                 {
                     // Draw border and colors
-                    g.DrawRectangle(new Pen(Color.Black, 2), rectPalette.X + 3, rectPalette.Y + 2, height * bwidth, height);
+                    using (Pen border = new Pen(Color.Black, 2))
+                        g.DrawRectangle(border, rectPalette.X + 3, rectPalette.Y + 2, height * bwidth, height);
                     for (i = 0; i < bwidth; i++)
                     {
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(selectedPalette.Color[i])),
-                            rectPalette.X + 3 + height * i, rectPalette.Y + 2,
-                            height, height);
+                        using (SolidBrush brush = new SolidBrush(Color.FromArgb(selectedPalette.Color[i])))
+                            g.FillRectangle(brush,
+                                rectPalette.X + 3 + height * i, rectPalette.Y + 2,
+                                height, height);
                     }
 
                     // Also draw string
@@ -163,14 +165,15 @@ namespace color_it_gui
                 
                 if ((e.State & DrawItemState.Selected) == 0)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), rect);
-                    e.Graphics.DrawString(txt, Font, new SolidBrush(SystemColors.WindowText), rect, sf);
+                    e.Graphics.FillRectangle(SystemBrushes.Window, rect);
+                    e.Graphics.DrawString(txt, Font, SystemBrushes.WindowText, rect, sf);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), rect);
-                    e.Graphics.DrawString(txt, Font, new SolidBrush(SystemColors.HighlightText), rect, sf);
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, rect);
+                    e.Graphics.DrawString(txt, Font, SystemBrushes.HighlightText, rect, sf);
                 }
+                sf.Dispose();
             }
             e.DrawFocusRectangle();
         }

@@ -195,7 +195,7 @@ namespace color_it_gui
             List<SceneField> scenes = checkCompatibility();
             if (scenes.Count > 0)
             {
-                String txt = "With CRC " + crcNo + " including the tiles it does, the following scenes would give the same CRC:\n";
+                String txt = "With CRC " + scenes[0].CrcNo + " including the tiles it does, the following scenes would give the same CRC:\n";
                 foreach(SceneField scene in scenes)
                     txt += "    - " + scene.Name + "\n";
                 return txt + "You have to add more tiles to the CRC in order to compile.";

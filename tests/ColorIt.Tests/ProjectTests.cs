@@ -101,6 +101,7 @@ namespace color_it_gui.Tests
             proj.CrcList[0].TileIncluded[384] = true;
             for (int i = 0; i < 3; i++) proj.CrcList[0].TileIncluded[i] = false;
             string clash = proj.UICheckForCompile();
+            Assert.StartsWith("With CRC 0 ", clash);
             Assert.Contains("- Level", clash);
             Assert.Contains("- Title", clash);
             proj.CrcList[0].TileIncluded[384] = false;

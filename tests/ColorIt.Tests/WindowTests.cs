@@ -201,12 +201,20 @@ namespace color_it_gui.Tests
             Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(2, 0).ToArgb());   // colour 1, shade 2
             Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(4, 0).ToArgb());   // colour 2, shade 1
             Assert.Equal(Color.Yellow.ToArgb(), bmp.GetPixel(6, 0).ToArgb()); // colour 0, shade 3
+            Mouse(map, "Down", MouseButtons.Left, 1, 1); // the first click on the top-left tile frames it
+            Mouse(map, "Up", MouseButtons.Left, 1, 1);
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(4, 0).ToArgb());
 
             TilesetRenderer tileset = new TilesetRenderer();
             tileset.setLcdData(vram, scene);
-            bmp = (Bitmap)tileset.Image;
-            Assert.Equal(Color.Yellow.ToArgb(), bmp.GetPixel(0, 16 * 9).ToArgb());
-            Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(2, 16 * 9).ToArgb());
+            Bitmap tiles = (Bitmap)tileset.Image;
+            Assert.Equal(Color.Yellow.ToArgb(), tiles.GetPixel(0, 16 * 9).ToArgb());
+            Assert.Equal(Color.Lime.ToArgb(), tiles.GetPixel(2, 16 * 9).ToArgb());
+
+            map.Dispose(); // as when the image's panel is closed: the bitmaps are released
+            tileset.Dispose();
+            Assert.Throws<System.ArgumentException>(() => bmp.Width);
+            Assert.Throws<System.ArgumentException>(() => tiles.Width);
         }
 
         [Fact]
